@@ -68,7 +68,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Fly_NeverLeavingTheArea_StopsAfterStepCap()
+        public async Task Fly_NeverLeavingTheArea_StopsAfterStepCap()
         {
             Sky sky = new Sky();
             Speed air = new Aile().AirSpeed(0);
@@ -76,8 +76,8 @@ namespace Tests
 
             Task<Trajet> flight = Task.Run(() => sky.Fly(1000, new Pilote(), new Aile()));
 
-            Assert.True(flight.Wait(TimeSpan.FromSeconds(30)));
-            Assert.Single(flight.Result.mPositions);
+            Assert.Same(flight, await Task.WhenAny(flight, Task.Delay(TimeSpan.FromSeconds(30))));
+            Assert.Single((await flight).mPositions);
         }
     }
 }

@@ -57,12 +57,13 @@ namespace Tests
             sky.mZones.Add(a);
             sky.mZones.Add(b);
             sky.mVent = new Speed(5, 0);
+            Aile aile = new Aile();
 
-            Trajet t = sky.Fly(1000, new Pilote(), new Aile());
+            Trajet t = sky.Fly(1000, new Pilote(), aile);
 
             // The first sample past a's right border was reached at the ground speed of the overlap.
             Mobile m = t.mPositions.Find(p => p.P.X > 3000);
-            Speed air = new Aile().AirSpeed(0);
+            Speed air = aile.AirSpeed(0);
             Assert.Equal(air.X + 2, m.V.X, 9);
             Assert.Equal(air.H + 1.5, m.V.H, 9);
         }
@@ -71,10 +72,11 @@ namespace Tests
         public async Task Fly_NeverLeavingTheArea_StopsAfterStepCap()
         {
             Sky sky = new Sky();
-            Speed air = new Aile().AirSpeed(0);
+            Aile aile = new Aile();
+            Speed air = aile.AirSpeed(0);
             sky.mVent = new Speed(-air.X, -air.H);
 
-            Task<Trajet> flight = Task.Run(() => sky.Fly(1000, new Pilote(), new Aile()));
+            Task<Trajet> flight = Task.Run(() => sky.Fly(1000, new Pilote(), aile));
 
             Assert.Same(flight, await Task.WhenAny(flight, Task.Delay(TimeSpan.FromSeconds(30))));
             Assert.Single((await flight).mPositions);

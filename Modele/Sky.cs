@@ -75,8 +75,8 @@ namespace Modele
             m.V = new Speed(10, -2);
             t.Append(m.Copy());
             // Caps the flight at 299 steps so a run that never leaves the area still ends.
-            int see = 300;
-            while (--see > 0 && Inside(m.P))
+            int stepsLeft = 300;
+            while (--stepsLeft > 0 && Inside(m.P))
             {
                 // retrieve wind at current position
                 Speed svent;
@@ -87,12 +87,12 @@ namespace Modele
                 // up-date pilot information
                 double commande = pilote.Commande(svent);
 
-                // up-date wing aspg information
-                Speed aspg = aile.AirSpeed(commande);
+                // up-date wing air speed information
+                Speed airSpeed = aile.AirSpeed(commande);
 
                 // compute mobile position at next event 
                 //  (border crossing, change wind zone)
-                m.V = aspg;
+                m.V = airSpeed;
                 // Ground speed is air speed plus wind; AirSpeed returns a new object, so adding in
                 // place is local.
                 m.V.Add(svent);
@@ -165,52 +165,44 @@ namespace Modele
         /// <param name="p">mobile which needs to reach next event in sky</param>
         private void MoveNext(Mobile p)
         {
-            double next;
+            double eta;
             // Sentinel far in the future; if no border lies ahead, the mobile is not moved at all.
             double toNext = p.T + 2000000.0;
             foreach (Zone z in mZones)
             {
-                double eta = ETA(p, z.SegLo);
-                next = eta;
+                eta = ETA(p, z.SegLo);
                 // Only crossings strictly ahead in time are candidates; the earliest one wins.
-                if (eta > 0 && next < toNext)
-                    toNext = next;
+                if (eta > 0 && eta < toNext)
+                    toNext = eta;
 
                 eta = ETA(p, z.SegHi);
-                next = eta;
-                if (eta > 0 && next < toNext)
-                    toNext = next;
+                if (eta > 0 && eta < toNext)
+                    toNext = eta;
 
                 eta = ETA(p, z.SegRi);
-                next = eta;
-                if (eta > 0 && next < toNext)
-                    toNext = next;
+                if (eta > 0 && eta < toNext)
+                    toNext = eta;
 
                 eta = ETA(p, z.SegLe);
-                next = eta;
-                if (eta > 0 && next < toNext)
-                    toNext = next;
+                if (eta > 0 && eta < toNext)
+                    toNext = eta;
             }
             // The simulation area edges compete with zone borders for the next event.
-            double eta3 = ETA(p, mSegLo);
-            next = eta3;
-            if (eta3 > 0 && next < toNext)
-                toNext = next;
+            eta = ETA(p, mSegLo);
+            if (eta > 0 && eta < toNext)
+                toNext = eta;
 
-            double eta7 = ETA(p, mSegHi);
-            next = eta7;
-            if (eta7 > 0 && next < toNext)
-                toNext = next;
+            eta = ETA(p, mSegHi);
+            if (eta > 0 && eta < toNext)
+                toNext = eta;
 
-            double eta11 = ETA(p, mSegRi);
-            next = eta11;
-            if (eta11 > 0 && next < toNext)
-                toNext = next;
+            eta = ETA(p, mSegRi);
+            if (eta > 0 && eta < toNext)
+                toNext = eta;
 
-            double eta15 = ETA(p, mSegLe);
-            next = eta15;
-            if (eta15 > 0 && next < toNext)
-                toNext = next;
+            eta = ETA(p, mSegLe);
+            if (eta > 0 && eta < toNext)
+                toNext = eta;
 
             // 0.1s offset from event, sorry we are working with computer!
             if (toNext < p.T + 1000000.0)

@@ -12,7 +12,7 @@ namespace Modele
         private List<KeyValuePair<double, double>> known;
 
         /// <summary>characteristics of the wing</summary>
-        private Speed[] c;
+        private Speed[] caracteristique;
 
         /// <summary>
         /// helper constructor instanciating a wing with given characteristics
@@ -34,12 +34,13 @@ namespace Modele
         /// </summary>
         public Aile()
         {
-            // Default speed curve with four points ordered by increasing horizontal air speed.
+            // Default speed curve with four points ordered by increasing horizontal air speed, given in
+            // km/h and converted to m/s.
             Caracteristique = new Speed[4];
-            Caracteristique[0] = new Speed(6.666666666666666, -2);
-            Caracteristique[1] = new Speed(8.61111111111111, -0.9);
-            Caracteristique[2] = new Speed(10.833333333333334, -1.1);
-            Caracteristique[3] = new Speed(16.11111111111111, -1.8);
+            Caracteristique[0] = new Speed(24 / 3.6, -2);
+            Caracteristique[1] = new Speed(31 / 3.6, -0.9);
+            Caracteristique[2] = new Speed(39 / 3.6, -1.1);
+            Caracteristique[3] = new Speed(58 / 3.6, -1.8);
             Convert();
         }
 
@@ -80,8 +81,8 @@ namespace Modele
         /// Speed characteristics for this wing
         /// </summary>
         public Speed[] Caracteristique {
-            get { return c; }
-            private set { c = value; }
+            get { return caracteristique; }
+            private set { caracteristique = value; }
         }
     }
 }

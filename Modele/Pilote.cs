@@ -55,16 +55,16 @@ namespace Modele
         }
 
         /// <summary>
-        /// retrieve command value for this pilot, given the glider speed.
+        /// retrieve command value for this pilot, given the wind at the glider.
         /// </summary>
-        /// <param name="groundSpeed">speed of the glider</param>
-        /// <returns>the command value for given speed</returns>
-        public double Commande(Speed groundSpeed)
+        /// <param name="vent">wind speed at the glider</param>
+        /// <returns>the command value for given wind</returns>
+        public double Commande(Speed vent)
         {
             // The spline needs keys in ascending order; samples are used in the order supplied.
             if (known == null) return cmd;
             // The input is the wind at the glider, and only its vertical part drives the command.
-            return Spline.Value(known, groundSpeed.H);
+            return Spline.Value(known, vent.H);
         }
     }
 }

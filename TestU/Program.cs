@@ -6,11 +6,11 @@ namespace TestU
     {
         static void Main(string[] args)
         {
-            Pilote Pilote1 = new Pilote();
-            Aile Aile1 = new Aile();
-            Sky SkyMixer1 = new Sky();
+            Pilote pilote = new Pilote();
+            Aile aile = new Aile();
+            Sky sky = new Sky();
             // Runs one flight; any return value is discarded here.
-            SkyMixer1.Fly(1000, Pilote1, Aile1);
+            sky.Fly(1000, pilote, aile);
         }
     }
 }
